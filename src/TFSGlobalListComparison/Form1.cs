@@ -130,7 +130,9 @@ namespace TFSGlobalListComparison
         }
 
         /// <summary>
-        /// Searches only the top level, so only top-level nodes are mirrored.
+        /// Searches only the top level, so only top-level nodes are mirrored. A node already in the
+        /// wanted state is left alone, so the mirrored event coming back does not select the node
+        /// in the tree it started from.
         /// </summary>
         internal void treeAction(TreeView tv, string path, NodeAction nodeAction)
         {
@@ -138,7 +140,7 @@ namespace TFSGlobalListComparison
             {
                 foreach (TreeNode item in tv.Nodes[0].Nodes)
                 {
-                    if (item.FullPath == path)
+                    if (item.FullPath == path && item.IsExpanded != (nodeAction == naExpand))
                     {
                         tv.SelectedNode = item;
                         nodeAction(item);
