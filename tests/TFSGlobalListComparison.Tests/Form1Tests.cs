@@ -46,7 +46,7 @@ namespace TFSGlobalListComparison.Tests
 
         private string Status
         {
-            get { return ((StatusStrip)form.Controls.Find("ss1", true)[0]).Items["tssLabel"].Text; }
+            get { return Find<StatusStrip>("ss1").Items["tssLabel"].Text; }
         }
 
         private TreeNode Node(string tree, string path)
