@@ -112,21 +112,23 @@ namespace TFSGlobalListComparison
 
         /// <summary>
         /// Compares only when both trees are loaded and have the same root text, since leaf paths
-        /// are compared with the root included. A new comparison disables Prev and clears the
-        /// history.
+        /// are compared with the root included. Every load disables Prev and clears the history,
+        /// so with roots that differ there is nothing left to step through.
         /// </summary>
         internal void Compare(XMLType type)
         {
+            nc.dirtyStackLeft.Clear();
+            nc.dirtyStackRight.Clear();
             if (treeViewLeft.Nodes.Count > 0 && treeViewRight.Nodes.Count > 0 && treeViewLeft.Nodes[0].Text == treeViewRight.Nodes[0].Text)
             {
                 nc.CompareTrees(treeViewLeft, treeViewRight, type);
-                btnNextLeft.Enabled = (nc.dirtyStackLeft.Count > 0);
-                btnPrevLeft.Enabled = false;
-                btnNextRight.Enabled = (nc.dirtyStackRight.Count > 0);
-                btnPrevRight.Enabled = false;
-                prevLeftStack.Clear();
-                prevRightStack.Clear();
             }
+            btnNextLeft.Enabled = (nc.dirtyStackLeft.Count > 0);
+            btnPrevLeft.Enabled = false;
+            btnNextRight.Enabled = (nc.dirtyStackRight.Count > 0);
+            btnPrevRight.Enabled = false;
+            prevLeftStack.Clear();
+            prevRightStack.Clear();
         }
 
         /// <summary>

@@ -31,12 +31,16 @@ namespace TFSGlobalListComparison
                     // Both the document and the reader get a null resolver so external DTDs and
                     // entities named in the file are not fetched while loading.
                     XmlDoc.XmlResolver = null;
-                    XmlTextReader reader = new XmlTextReader(fileName);
-                    reader.XmlResolver = null;
-                    // This advances the reader to its first node before Load takes over, and Load
-                    // builds the document from that position onward.
-                    reader.Read();
-                    XmlDoc.Load(reader);
+                    // The reader is closed once the document is built, or when it fails, so the
+                    // file is not left open.
+                    using (XmlTextReader reader = new XmlTextReader(fileName))
+                    {
+                        reader.XmlResolver = null;
+                        // This advances the reader to its first node before Load takes over, and
+                        // Load builds the document from that position onward.
+                        reader.Read();
+                        XmlDoc.Load(reader);
+                    }
 
                     FileInfo fi = new FileInfo(fileName);
                     // The label shows only the parent folder and file name, for example
@@ -204,7 +208,7 @@ namespace TFSGlobalListComparison
                     {
                         // Field children with no name attribute, and nodes such as comments that
                         // have no attributes at all, are skipped.
-                        XmlAttribute nameAttr = glNode.Attributes["name"];
+                        XmlAttribute nameAttr = glNode.Attributes?["name"];
                         if (nameAttr != null)
                         {
 
@@ -236,6 +240,9 @@ namespace TFSGlobalListComparison
 
             foreach (XmlNode xnList in globalListXmlDoc.DocumentElement.ChildNodes)
             {
+                // Comments and other nodes that are not lists are skipped.
+                if (xnList.NodeType != XmlNodeType.Element)
+                    continue;
                 //Add node to our tree as a child node
                 TreeNode glTn = new TreeNode(xnList.Attributes["name"].Value);
 
@@ -243,7 +250,7 @@ namespace TFSGlobalListComparison
                 {
                     // Only items that have a value attribute are listed, and everything else under
                     // a list is ignored.
-                    XmlAttribute nameAttr = glNode.Attributes["value"];
+                    XmlAttribute nameAttr = glNode.Attributes?["value"];
                     if (nameAttr != null)
                     {
 

@@ -132,6 +132,10 @@ namespace TFSGlobalListComparison.Tests
             Assert.Equal(new[] { "Builds", "Teams" }, new[] { root.Nodes[0].Text, root.Nodes[1].Text });
             Assert.Equal("1.1", Node("treeViewRight", "Builds").Nodes[1].Text);
             Assert.Equal("team\\lists.xml", Find<Label>("lblFileNameRight").Text);
+
+            string commented = Write("notes", "<GLOBALLISTS><!-- a --><GLOBALLIST name='Teams'><!-- b --><LISTITEM value='Red'/></GLOBALLIST></GLOBALLISTS>");
+            Find<TreeView>("treeViewRight").GetLocalFile(Find<Label>("lblFileNameRight"), commented);
+            Assert.Equal("Red", Node("treeViewRight", "Teams").Nodes[0].Text);
         }
 
         [Fact]
@@ -146,6 +150,10 @@ namespace TFSGlobalListComparison.Tests
             Assert.Equal("HELPTEXT", title.Nodes[1].Text);
             Assert.Equal("Short", title.Nodes[1].Nodes[0].Text);
             Assert.Equal("value = 'M'", Node("treeViewLeft", "Size/SUGGESTEDVALUES/LISTITEM").Nodes[0].Text);
+
+            string commented = Write("notes", "<WITD><WORKITEMTYPE name='Task'><FIELDS><!-- a --><FIELD name='Title'/></FIELDS></WORKITEMTYPE></WITD>");
+            Assert.Equal(XMLType.WIT, Find<TreeView>("treeViewLeft").GetLocalFile(Find<Label>("lblFileNameLeft"), commented));
+            Assert.Equal("Title", Node("treeViewLeft", "Title").Text);
         }
 
         [Fact]
@@ -236,6 +244,13 @@ namespace TFSGlobalListComparison.Tests
             Assert.NotEqual(Color.Red, Node("treeViewLeft", "Teams").BackColor);
             Assert.False(Find<Button>("btnNextLeft").Enabled);
             Assert.False(Find<Button>("btnNextRight").Enabled);
+
+            Display("Right", RightLists, "d");
+            Find<Button>("btnNextRight").PerformClick();
+            Display("Right", string.Format(Bug, "S"), "c");
+            Assert.False(Find<Button>("btnNextLeft").Enabled);
+            Assert.False(Find<Button>("btnNextRight").Enabled);
+            Assert.False(Find<Button>("btnPrevRight").Enabled);
         }
 
         [Fact]
@@ -260,6 +275,7 @@ namespace TFSGlobalListComparison.Tests
             Assert.Equal(XMLType.None, tree.GetLocalFile(label, string.Empty));
             string broken = Write("broken", "<GLOBALLISTS><GLOBALLIST name='x'>");
             Assert.Throws<ApplicationException>(() => tree.GetLocalFile(label, broken));
+            File.WriteAllText(broken, "<GLOBALLISTS/>");
 
             Assert.NotNull(CloseDialogDuring(() => Display("Left", "<GLOBALLISTS>", "bad")));
             Assert.NotNull(CloseDialogDuring(() => Find<Button>("btnSelectFile").PerformClick()));
