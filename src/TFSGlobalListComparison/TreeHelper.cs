@@ -27,10 +27,10 @@ namespace TFSGlobalListComparison
                 //read the passed file 
                 try
                 {
-                    XmlDocument XmlDoc = new XmlDocument();
+                    XmlDocument xmlDoc = new XmlDocument();
                     // Both the document and the reader get a null resolver so external DTDs and
                     // entities named in the file are not fetched while loading.
-                    XmlDoc.XmlResolver = null;
+                    xmlDoc.XmlResolver = null;
                     // The reader is closed once the document is built, or when it fails, so the
                     // file is not left open.
                     using (XmlTextReader reader = new XmlTextReader(fileName))
@@ -39,7 +39,7 @@ namespace TFSGlobalListComparison
                         // This advances the reader to its first node before Load takes over, and
                         // Load builds the document from that position onward.
                         reader.Read();
-                        XmlDoc.Load(reader);
+                        xmlDoc.Load(reader);
                     }
 
                     FileInfo fi = new FileInfo(fileName);
@@ -51,25 +51,25 @@ namespace TFSGlobalListComparison
                     tv.Nodes.Clear();
                     // Contains rather than equality means any root name holding GLOBALLISTS is
                     // shown as a global list, and every other root is treated as a work item type.
-                    if (XmlDoc.DocumentElement.Name.Contains("GLOBALLISTS"))
+                    if (xmlDoc.DocumentElement.Name.Contains("GLOBALLISTS"))
                     {
-                        ShowGlobalList(tv, XmlDoc);
+                        ShowGlobalList(tv, xmlDoc);
                         return XMLType.GlobalList;
                     }
                     else
                     {
-                        ShowWorkItem(tv, XmlDoc);
+                        ShowWorkItem(tv, xmlDoc);
                         return XMLType.WIT;
                     }
 
                 }
 
-                catch (System.Exception ex)
+                catch (Exception ex)
                 {
                     // Any load or parse failure comes back as an ApplicationException whose
                     // message is the full text of the inner exception, so callers lose the
                     // original exception type.
-                    throw new System.ApplicationException(ex.ToString());
+                    throw new ApplicationException(ex.ToString());
                 }
             }
             // An empty name leaves the tree and label as they were and reports None; a null name
@@ -112,14 +112,14 @@ namespace TFSGlobalListComparison
             {
                 if (xn.NodeType == XmlNodeType.Element)
                 {
-                    TreeNode currentALLOWEDVALUES = new TreeNode(xn.Name);
-                    treeNode.Nodes.Add(currentALLOWEDVALUES);
-                    ShowNode(xn, currentALLOWEDVALUES, false);
+                    TreeNode childNode = new TreeNode(xn.Name);
+                    treeNode.Nodes.Add(childNode);
+                    ShowNode(xn, childNode, false);
                 }
                 else if (xn.NodeType == XmlNodeType.Text)
                 {
-                    TreeNode currentALLOWEDVALUES = new TreeNode(xn.InnerText);
-                    treeNode.Nodes.Add(currentALLOWEDVALUES);
+                    TreeNode childNode = new TreeNode(xn.InnerText);
+                    treeNode.Nodes.Add(childNode);
 
                 }
 
@@ -154,14 +154,14 @@ namespace TFSGlobalListComparison
             {
                 if (xn.NodeType == XmlNodeType.Element)
                 {
-                    TreeNode currentALLOWEDVALUES = new TreeNode(xn.Name);
-                    treeNode.Nodes.Add(currentALLOWEDVALUES);
-                    ShowNode(xn, currentALLOWEDVALUES, false);
+                    TreeNode childNode = new TreeNode(xn.Name);
+                    treeNode.Nodes.Add(childNode);
+                    ShowNode(xn, childNode, false);
                 }
                 else if (xn.NodeType == XmlNodeType.Text)
                 {
-                    TreeNode currentALLOWEDVALUES = new TreeNode(xn.InnerText);
-                    treeNode.Nodes.Add(currentALLOWEDVALUES);
+                    TreeNode childNode = new TreeNode(xn.InnerText);
+                    treeNode.Nodes.Add(childNode);
 
                 }
 
@@ -185,53 +185,53 @@ namespace TFSGlobalListComparison
         }
 
         /// <summary>
-        /// Interates the childnodes and add it to TreeView
+        /// Adds the work item type and its fields to the tree.
         /// </summary>
-        /// <param name="tv"></param>
-        /// <param name="globalListXmlDoc"></param>
-        public static void ShowWorkItem(this TreeView tv, XmlDocument globalListXmlDoc)
+        /// <param name="tv">The tree to fill.</param>
+        /// <param name="workItemXmlDoc">The loaded work item type definition.</param>
+        public static void ShowWorkItem(this TreeView tv, XmlDocument workItemXmlDoc)
         {
         
             // Only the first WORKITEMTYPE directly under the root is shown, and if it is absent
             // the tree stays empty.
-            XmlNode wiType = globalListXmlDoc.DocumentElement.FindNodeByName("WORKITEMTYPE");
+            XmlNode wiType = workItemXmlDoc.DocumentElement.FindNodeByName("WORKITEMTYPE");
             if (wiType != null)
             {
                 //create the tree root node
-                TreeNode glTn = new TreeNode(wiType.Attributes["name"].Value);
+                TreeNode rootNode = new TreeNode(wiType.Attributes["name"].Value);
 
                 // go thru each fields and add it as child to root node
                 XmlNode fields = wiType.FindNodeByName("FIELDS");
                 if (fields != null)
                 {
-                    foreach (XmlNode glNode in fields.ChildNodes)
+                    foreach (XmlNode fieldNode in fields.ChildNodes)
                     {
                         // Field children with no name attribute, and nodes such as comments that
                         // have no attributes at all, are skipped.
-                        XmlAttribute nameAttr = glNode.Attributes?["name"];
+                        XmlAttribute nameAttr = fieldNode.Attributes?["name"];
                         if (nameAttr != null)
                         {
 
-                            TreeNode tlist = new TreeNode(nameAttr.Value);
-                            glTn.Nodes.Add(tlist);
-                            glNode.ShowNode(tlist, true);
+                            TreeNode fieldTn = new TreeNode(nameAttr.Value);
+                            rootNode.Nodes.Add(fieldTn);
+                            fieldNode.ShowNode(fieldTn, true);
                         }
                     }
                 }
 
                 // root node expand
-                glTn.Expand();
-                tv.Nodes.Add(glTn);
+                rootNode.Expand();
+                tv.Nodes.Add(rootNode);
             }
 
 
         }
 
         /// <summary>
-        /// Interates the childnodes and add it to TreeView
+        /// Adds each global list and its items to the tree.
         /// </summary>
-        /// <param name="tv"></param>
-        /// <param name="globalListXmlDoc"></param>
+        /// <param name="tv">The tree to fill.</param>
+        /// <param name="globalListXmlDoc">The loaded global list export.</param>
         public static void ShowGlobalList(this TreeView tv, XmlDocument globalListXmlDoc)
         {
 
@@ -246,16 +246,16 @@ namespace TFSGlobalListComparison
                 //Add node to our tree as a child node
                 TreeNode glTn = new TreeNode(xnList.Attributes["name"].Value);
 
-                foreach (XmlNode glNode in xnList.ChildNodes)
+                foreach (XmlNode itemNode in xnList.ChildNodes)
                 {
                     // Only items that have a value attribute are listed, and everything else under
                     // a list is ignored.
-                    XmlAttribute nameAttr = glNode.Attributes?["value"];
-                    if (nameAttr != null)
+                    XmlAttribute valueAttr = itemNode.Attributes?["value"];
+                    if (valueAttr != null)
                     {
 
-                        TreeNode tlist = new TreeNode(glNode.Attributes["value"].Value);
-                        glTn.Nodes.Add(tlist);
+                        TreeNode itemTn = new TreeNode(valueAttr.Value);
+                        glTn.Nodes.Add(itemTn);
                     }
 
                 }
