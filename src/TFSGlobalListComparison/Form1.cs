@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
@@ -188,7 +187,7 @@ namespace TFSGlobalListComparison
 
         private void treeViewLeft_DragDrop(object sender, DragEventArgs e)
         {
-            DragFileToOpen(e, treeViewLeft, lblFileNameLeft); ;
+            DragFileToOpen(e, treeViewLeft, lblFileNameLeft);
         }
 
         /// <summary>
@@ -211,7 +210,7 @@ namespace TFSGlobalListComparison
 
         private void treeViewRight_DragDrop(object sender, DragEventArgs e)
         {
-            DragFileToOpen(e, treeViewRight, lblFileNameRight); ;
+            DragFileToOpen(e, treeViewRight, lblFileNameRight);
         }
 
         /// <summary>
@@ -238,24 +237,20 @@ namespace TFSGlobalListComparison
 
         private void btnNextLeft_Click(object sender, EventArgs e)
         {
-            Button btn = sender as Button;
-            TreeView tv = treeViewLeft;
             // Next is disabled before the move when only one node is left, since that node is
             // shown and not popped.
-            btn.Enabled = (nc.dirtyStackLeft.Count > 1);
+            btnNextLeft.Enabled = (nc.dirtyStackLeft.Count > 1);
             TreeNode tn = MoveBetweenStacks(nc.dirtyStackLeft, prevLeftStack);
-            ShowSelectedNode(tv, tn);
+            ShowSelectedNode(treeViewLeft, tn);
             btnPrevLeft.Enabled = (prevLeftStack.Count > 0);
         }
 
         private void btnPrevLeft_Click(object sender, EventArgs e)
         {
-            Button btn = sender as Button;
-            TreeView tv = treeViewLeft;
             // In the same way, Prev is disabled when the history holds only one node.
-            btn.Enabled = (prevLeftStack.Count > 1);
+            btnPrevLeft.Enabled = (prevLeftStack.Count > 1);
             TreeNode tn = MoveBetweenStacks(prevLeftStack, nc.dirtyStackLeft);
-            ShowSelectedNode(tv, tn);
+            ShowSelectedNode(treeViewLeft, tn);
             btnNextLeft.Enabled = (nc.dirtyStackLeft.Count > 0);
         }
 
@@ -271,21 +266,17 @@ namespace TFSGlobalListComparison
 
         private void btnNextRight_Click(object sender, EventArgs e)
         {
-            Button btn = sender as Button;
-            TreeView tv = treeViewRight;
-            btn.Enabled = (nc.dirtyStackRight.Count > 1);
+            btnNextRight.Enabled = (nc.dirtyStackRight.Count > 1);
             TreeNode tn = MoveBetweenStacks(nc.dirtyStackRight, prevRightStack);
-            ShowSelectedNode(tv, tn);
+            ShowSelectedNode(treeViewRight, tn);
             btnPrevRight.Enabled = (prevRightStack.Count > 0);
         }
 
         private void btnPrevRight_Click(object sender, EventArgs e)
         {
-            Button btn = sender as Button;
-            TreeView tv = treeViewRight;
-            btn.Enabled = (prevRightStack.Count > 1);
+            btnPrevRight.Enabled = (prevRightStack.Count > 1);
             TreeNode tn = MoveBetweenStacks(prevRightStack, nc.dirtyStackRight);
-            ShowSelectedNode(tv, tn);
+            ShowSelectedNode(treeViewRight, tn);
             btnNextRight.Enabled = (nc.dirtyStackRight.Count > 0);
         }
     }

@@ -1,7 +1,5 @@
-using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace TFSGlobalListComparison
 {
@@ -101,15 +99,15 @@ namespace TFSGlobalListComparison
         /// </summary>
         public static void BuildPathList(List<string> list, TreeNode tn)
         {
-            foreach (TreeNode tn2 in tn.Nodes)
+            foreach (TreeNode child in tn.Nodes)
             {
-                if (tn2.Nodes.Count == 0)
+                if (child.Nodes.Count == 0)
                 {
-                    list.Add(tn2.FullPath);
+                    list.Add(child.FullPath);
                 }
                 else
                 {
-                    BuildPathList(list, tn2);
+                    BuildPathList(list, child);
                 }
             }
         }

@@ -69,13 +69,13 @@ namespace TFSGlobalListComparison
         }
         public static TreeNode GetNode(this TreeView tv, string text)
         {
-            return (tv.Nodes[0].Nodes.GetNode(text));
+            return tv.Nodes[0].Nodes.GetNode(text);
         }
         public static void ClearFormatting(this TreeNode tn)
         {
-            foreach (TreeNode tnl2 in tn.Nodes)
+            foreach (TreeNode child in tn.Nodes)
             {
-                ResetNode(tnl2);
+                ResetNode(child);
             }
         }
 
