@@ -14,7 +14,7 @@ namespace TFSCompare
             Application.EnableVisualStyles();
             // Must be called before any control is created, or it throws.
             Application.SetCompatibleTextRenderingDefault(false);
-           Application.Run(new TFSGlobalListComparison.Form1());
+            Application.Run(new TFSGlobalListComparison.Form1());
         }
     }
 }

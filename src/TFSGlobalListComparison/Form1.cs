@@ -98,13 +98,13 @@ namespace TFSGlobalListComparison
                 {
                     XMLType xmlType = TreeHelper.GetLocalFile(tv, lbl, fileName);
                     if (xmlType != XMLType.None)
-                    {                        
-                    Compare(xmlType);
+                    {
+                        Compare(xmlType);
                     }
                 }
                 catch (Exception err)
                 {
-                MessageBox.Show("An errror occurred:" + err.Message, Application.ProductName);
+                    MessageBox.Show("An errror occurred:" + err.Message, Application.ProductName);
                 }
             }
         }
@@ -200,7 +200,7 @@ namespace TFSGlobalListComparison
             if (System.IO.File.Exists(fileName))
             {
                 DisplayFile(tv, lbl, fileName);
-          }
+            }
         }
 
         private void treeViewRight_DragEnter(object sender, DragEventArgs e)

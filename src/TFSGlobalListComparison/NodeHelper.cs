@@ -40,8 +40,8 @@ namespace TFSGlobalListComparison
                 if (tn.Text == text && tn.FullPath == path)
                 {
                     return tn;
-                } 
-			   else if (tn.Nodes.Count > 0)
+                }
+                else if (tn.Nodes.Count > 0)
                 {
                     nodeFound = tn.GetNodeFromPath(path, text);
                 }

@@ -126,11 +126,11 @@ namespace TFSGlobalListComparison
             }
         }
 
-          /// <summary>
-          /// The path argument is never read, and child elements recurse into the overload without
-          /// it.
-          /// </summary>
-          public static void ShowNode(this XmlNode xmlElement, TreeNode treeNode, string path, bool skipNameAttr)
+        /// <summary>
+        /// The path argument is never read, and child elements recurse into the overload without
+        /// it.
+        /// </summary>
+        public static void ShowNode(this XmlNode xmlElement, TreeNode treeNode, string path, bool skipNameAttr)
         {
 
             XmlAttributeCollection attrColl = xmlElement.Attributes;
